@@ -14,11 +14,22 @@ namespace PKIWeb.PKIService {
     [System.Web.Services.WebServiceBindingAttribute(Name="CertServiceSoap", Namespace="http://tempuri.org/")]
     public partial class CertService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
+        private static readonly string serviceUrl;
+        
         private SecuredWebServiceHeader securedWebServiceHeaderValueField;
+        
+        /// <remarks>
+        /// Read before the first SoapHttpClientProtocol is made: under Mono that swaps in System.Web's
+        /// config system, which finds no appSettings where there is no entry assembly, as in a test
+        /// runner's AppDomain.
+        /// </remarks>
+        static CertService() {
+            serviceUrl = System.Configuration.ConfigurationManager.AppSettings["PKIServiceUrl"];
+        }
         
         /// <remarks/>
         public CertService() {
-            this.Url = System.Configuration.ConfigurationManager.AppSettings["PKIServiceUrl"];
+            this.Url = serviceUrl;
         }
         
         /// <remarks/>
