@@ -33,7 +33,6 @@ namespace PKIWeb
             // null and the loop throws NullReferenceException.
             for (ii = 0; ii <= xnl.Count - 1; ii++)
             {
-                xnl[ii].ChildNodes.Item(0).InnerText.Trim();
                 // Both values are upper-cased here, unlike ParseXMLString, so callers that match
                 // by serial number must compare against uppercase text.
                 certlist[ii] = xnl[ii].ChildNodes.Item(0).InnerText.Trim().ToUpper();
@@ -70,7 +69,6 @@ namespace PKIWeb
             Array.Resize<string>(ref valuelist, keyCount);
             for (ii = 0; ii <= xnl.Count - 1; ii++)
             {
-                xnl[ii].ChildNodes.Item(0).InnerText.Trim();
                 // The text is kept in its original case, which makes pki_SignCert's serial-number
                 // match case-sensitive.
                 fieldlist[ii] = xnl[ii].ChildNodes.Item(0).InnerText.Trim();
@@ -105,12 +103,11 @@ namespace PKIWeb
             XmlNodeList nodes = doc.GetElementsByTagName(tagname);
             int keyCount = nodes.Count;
             Array.Resize<string>(ref valuelist, keyCount);
-            XmlNodeList LevelNodes = doc.GetElementsByTagName(tagname);
 
-            for (int i = 0; i < LevelNodes.Count; i++)
+            for (int i = 0; i < nodes.Count; i++)
             {
-                valuelist[i] = LevelNodes[i].InnerXml;
-                Console.WriteLine(LevelNodes[i].InnerXml);
+                valuelist[i] = nodes[i].InnerXml;
+                Console.WriteLine(nodes[i].InnerXml);
             }
 
             if (valuelist.Length != 0)
