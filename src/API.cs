@@ -145,8 +145,8 @@ namespace PKIWeb
                 {
                     if (commandData.Length != 0)
                     {
-                        string modeb = Common.getHexStringFromBytes(commandData).ToUpper();
-                        commandname = nounce + snHex + Common.getHexStringFromBytes(commandbyte) + Common.getHexStringFromBytes(subcommandbyte) + modeb;
+                        string commandDataHex = Common.getHexStringFromBytes(commandData).ToUpper();
+                        commandname = nounce + snHex + Common.getHexStringFromBytes(commandbyte) + Common.getHexStringFromBytes(subcommandbyte) + commandDataHex;
                     }
                 }
                 PKIService.CertService svr = new PKIService.CertService();
@@ -210,8 +210,8 @@ namespace PKIWeb
                 {
                     if (commandData.Length != 0)
                     {
-                        string modeb = Common.getHexStringFromBytes(commandData).ToUpper();
-                        commandname = Common.getHexStringFromBytes(commandbyte) + Common.getHexStringFromBytes(subcommandbyte) + nounce + modeb;
+                        string commandDataHex = Common.getHexStringFromBytes(commandData).ToUpper();
+                        commandname = Common.getHexStringFromBytes(commandbyte) + Common.getHexStringFromBytes(subcommandbyte) + nounce + commandDataHex;
                     }
                 }
 
@@ -317,8 +317,8 @@ namespace PKIWeb
                 {
                     if (commandData.Length != 0)
                     {
-                        string modeb = Common.getHexStringFromBytes(commandData).ToUpper();
-                        commandname = nounce + snHex + Common.getHexStringFromBytes(commandbyte) + Common.getHexStringFromBytes(subcommandbyte) + modeb;
+                        string commandDataHex = Common.getHexStringFromBytes(commandData).ToUpper();
+                        commandname = nounce + snHex + Common.getHexStringFromBytes(commandbyte) + Common.getHexStringFromBytes(subcommandbyte) + commandDataHex;
                     }
                 }
                 PKIService.CertService svr = new PKIService.CertService();
