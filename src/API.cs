@@ -39,7 +39,7 @@ namespace PKIWeb
                     string clientID = Environment.UserDomainName + "\\" + Environment.UserName;
                     string commandContent = Common.getHexStringFromBytes(deviceCSR);
                     PKIService.CertService svr = new PKIService.CertService();
-                    /// Setup credential header
+                    // Setup credential header
                     PKIService.SecuredWebServiceHeader ClientCredentialHeader = new PKIService.SecuredWebServiceHeader();
                     ClientCredentialHeader.Username = clientID;
                     ClientCredentialHeader.Password = "";
@@ -53,7 +53,7 @@ namespace PKIWeb
                     string[] signature = new string[10];
                     // Any reply containing the text "errorlist" counts as a failure; all other
                     // replies are parsed as certificate XML.
-                    xmlstring = svr.Signing(commandContent).ToString();
+                    xmlstring = svr.Signing(commandContent);
                     // Parse the return string.
                     XMLParser xmlps = new XMLParser();
                     // Handle failure condition.
@@ -85,7 +85,7 @@ namespace PKIWeb
                                 {
                                     // The certificate value is taken at the same index as its
                                     // name, so certlist and certvalue must stay aligned.
-                                    deviceCert = Common.getByteArray(certvalue[ii].ToString());
+                                    deviceCert = Common.getByteArray(certvalue[ii]);
                                     break;
                                 }
                             }
@@ -99,7 +99,7 @@ namespace PKIWeb
             {
                 // A service, network or XML parse error ends up here; response then holds only the
                 // exception message, not the XML reply.
-                response = "Error: " + ex.Message.ToString();
+                response = "Error: " + ex.Message;
                 rc = RETURN_CODE.RETURN_CODE_FAILED;
             }
             return rc;
@@ -161,7 +161,7 @@ namespace PKIWeb
                 certHeader.DataContent = commandname.ToUpper();
 
                 svr.SecuredWebServiceHeaderValue = certHeader;
-                string strReturn = svr.MFGCommandSigning().ToString();
+                string strReturn = svr.MFGCommandSigning();
                 // response always receives the raw reply, whether the call succeeded or failed.
                 response = strReturn;
 
@@ -174,7 +174,7 @@ namespace PKIWeb
             }
             catch (Exception ex)
             {
-                response = "Error: " + ex.Message.ToString();
+                response = "Error: " + ex.Message;
                 rc = RETURN_CODE.RETURN_CODE_FAILED;
             }
             return rc;
@@ -225,7 +225,7 @@ namespace PKIWeb
                 certHeader.DataContent = commandname.ToUpper();
 
                 svr.SecuredWebServiceHeaderValue = certHeader;
-                string strReturn = svr.MFGCommandSigning().ToString();
+                string strReturn = svr.MFGCommandSigning();
                 response = strReturn;
 
                 if (strReturn.Contains("errorlist"))
@@ -237,7 +237,7 @@ namespace PKIWeb
             }
             catch (Exception ex)
             {
-                response = "Error: " + ex.Message.ToString();
+                response = "Error: " + ex.Message;
                 rc = RETURN_CODE.RETURN_CODE_FAILED;
             }
             return rc;
@@ -259,11 +259,11 @@ namespace PKIWeb
 
                 // A null commandData reaches the helper unchecked; any exception it throws is
                 // reported through the catch block.
-                string commandHex = (Common.getHexStringFromBytes(commandData));
+                string commandHex = Common.getHexStringFromBytes(commandData);
 
                 PKIService.CertService svr = new PKIService.CertService();
 
-                /// Setup credential header
+                // Setup credential header
                 PKIService.SecuredWebServiceHeader certHeader = new PKIService.SecuredWebServiceHeader();
 
                 certHeader.Username = Environment.UserDomainName + "\\" + Environment.UserName;
@@ -274,7 +274,7 @@ namespace PKIWeb
                 certHeader.DataContent = commandHex.ToUpper();
 
                 svr.SecuredWebServiceHeaderValue = certHeader;
-                string strReturn = svr.MFGCommandSigning().ToString();
+                string strReturn = svr.MFGCommandSigning();
                 response = strReturn;
 
                 if (strReturn.Contains("errorlist"))
@@ -285,7 +285,7 @@ namespace PKIWeb
             }
             catch (Exception ex)
             {
-                response = "Error: " + ex.Message.ToString();
+                response = "Error: " + ex.Message;
                 rc = RETURN_CODE.RETURN_CODE_FAILED;
             }
             return rc;
@@ -331,7 +331,7 @@ namespace PKIWeb
                 certHeader.DataContent = commandname.ToUpper();
 
                 svr.SecuredWebServiceHeaderValue = certHeader;
-                string strReturn = svr.MSGSigning().ToString();
+                string strReturn = svr.MSGSigning();
                 response = strReturn;
 
                 if (strReturn.Contains("errorlist"))
@@ -341,7 +341,7 @@ namespace PKIWeb
             }
             catch (Exception ex)
             {
-                response = "Error: " + ex.Message.ToString();
+                response = "Error: " + ex.Message;
                 rc = RETURN_CODE.RETURN_CODE_FAILED;
             }
             return rc;
@@ -378,7 +378,7 @@ namespace PKIWeb
                     certHeader.DataContent = commandname.ToUpper();
 
                     svr.SecuredWebServiceHeaderValue = certHeader;
-                    string strReturn = svr.MSGSigning().ToString();
+                    string strReturn = svr.MSGSigning();
                     response = strReturn;
 
                     if (strReturn.Contains("errorlist"))
@@ -390,7 +390,7 @@ namespace PKIWeb
             }
             catch (Exception ex)
             {
-                response = "Error: " + ex.Message.ToString();
+                response = "Error: " + ex.Message;
                 rc = RETURN_CODE.RETURN_CODE_FAILED;
             }
             return rc;
@@ -405,11 +405,11 @@ namespace PKIWeb
             RETURN_CODE rc = RETURN_CODE.RETURN_CODE_DO_SUCCESS;
             try
             {
-                string commandHex = (Common.getHexStringFromBytes(commandData)).ToUpper();
+                string commandHex = Common.getHexStringFromBytes(commandData).ToUpper();
                 string snHex = StringHelper.ASCIItoHex(serialnum);
                 PKIService.CertService svr = new PKIService.CertService();
 
-                /// Setup credential header
+                // Setup credential header
                 PKIService.SecuredWebServiceHeader certHeader = new PKIService.SecuredWebServiceHeader();
 
                 certHeader.Username = Environment.UserDomainName + "\\" + Environment.UserName;
@@ -420,7 +420,7 @@ namespace PKIWeb
                 certHeader.DataContent = commandHex.ToUpper();
 
                 svr.SecuredWebServiceHeaderValue = certHeader;
-                string strReturn = svr.MSGSigning().ToString();
+                string strReturn = svr.MSGSigning();
                 response = strReturn;
 
                 if (strReturn.Contains("errorlist"))
@@ -430,7 +430,7 @@ namespace PKIWeb
             }
             catch (Exception ex)
             {
-                response = "Error: " + ex.Message.ToString();
+                response = "Error: " + ex.Message;
                 rc = RETURN_CODE.RETURN_CODE_FAILED;
             }
             return rc;
