@@ -5,7 +5,7 @@ using PKIWeb;
 using Xunit;
 
 /// <summary>
-/// Each job through API against the signing service's stand-in, which test.sh starts at the
+/// Each API call against the signing service's stand-in, which test.sh starts at the
 /// address that App.config gives.
 /// </summary>
 public class ServiceTests
